@@ -138,6 +138,7 @@ public class ball_script : MonoBehaviour
 		if (timetodeath <= 0f & timetowait <= 0f & button_ball_press & timewait) 
 		{
 			giroscope.poketball--;
+			PlayerPrefs.SetFloat ("poketballs", giroscope.poketball);
 			// While cat_active is set, the aiming branch below does not run.
 			giroscope.cat_active = true;
 
@@ -171,10 +172,13 @@ public class ball_script : MonoBehaviour
 		{
 			if (camera_view1.gyro_support) 
 			{
-				// An object tagged "cats" must exist whenever cat_active is clear on a gyro
-				// device. Without one the lookup gives null and the next line throws. If several
-				// exist, any one may be returned.
+				// Without an object tagged "cats", as while the caught bird explodes, the rest of
+				// this frame is skipped. If several exist, any one may be returned.
 				currect_cat = GameObject.FindGameObjectWithTag ("cats");
+				if (currect_cat == null)
+				{
+					return;
+				}
 
 				Quaternion RotationB = currect_cat.transform.rotation;
 				Vector3 eulerAngles = RotationB.eulerAngles;
@@ -622,7 +626,7 @@ public class ball_script : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This handles the launch. The ball count saved here is the count before the catch spends a
+	/// This handles the launch. The ball count is saved here, and again when the catch spends a
 	/// ball.
 	/// </summary>
 	public void buttonballactive_()

@@ -297,9 +297,9 @@ public class giroscope : MonoBehaviour
         if (timein <= 0 & cat_active == true) {
             if (poketball >= 1) {
                 // The integer range excludes cats.Length, so every prefab index can be chosen. The
-                // index is saved as a float under "cat_find" for other scripts to read.
+                // bird's number, n + 1 (1 to 12), is saved as a float under "cat_find" for the card.
                 n = Random.Range (0, cats.Length);
-                PlayerPrefs.SetFloat ("cat_find", n);
+                PlayerPrefs.SetFloat ("cat_find", n + 1);
                 currect_cat = cats [n];
                 // With gyro support the bird appears at a fixed height of 3. Otherwise its height
                 // is randomised between 2.1 and 4.1.

@@ -61,6 +61,20 @@ public class jobs
 	}
 
 	[Fact]
+	public void a_catch_with_a_gyroscope_shows_the_bird_that_appeared_and_saves_the_spent_ball ()
+	{
+		string prefs = play.prefs ();
+		string[] seen = play.run ("press button_start\nturn 0 100\nwait 75\nturn 10 100\npress button_ball_active\nwait 5.2\npress button_ok\n", "--seed", "3", "--prefs", prefs);
+		Assert.Contains ("world: Owl(Clone)", seen[3]);
+		Assert.Contains ("image_cat sprite cat04\n  text_cat_name \"Owl\"", seen[6]);
+		Assert.Contains ("text_pokeball \"x 2\"", seen[6]);
+		Assert.DoesNotContain ("exception", string.Concat (seen));
+		string[] again = play.run ("press button_menu\n", "--prefs", prefs);
+		Assert.Contains ("text_pokeball \"x 2\"", again[0]);
+		Assert.Contains ("button_cat4_ph", again[1]);
+	}
+
+	[Fact]
 	public void ok_saves_the_caught_bird_and_the_game_runs_again ()
 	{
 		string[] seen = play.run (catch_without_gyro + "press button_ok\nwait 10\npress button_menu\n", "--seed", "3", "--no-gyro");
