@@ -85,7 +85,7 @@ public class scene
 		}
 		add ("explosion", prefabs, typeof (explosion));
 		add ("radar_effect", prefabs);
-		add ("pball", prefabs);
+		add ("pball", prefabs, typeof (pball_script));
 
 		// Blank placeholders for the art and the sounds.
 		Dictionary<string, Object> assets = new Dictionary<string, Object> ();

@@ -148,6 +148,18 @@ public class jobs
 	}
 
 	[Fact]
+	public void a_tap_picks_up_a_ball_and_another_can_come ()
+	{
+		// Seed 17, with one ball, spawns a ball at 6 s and another at 29 s once the first is taken.
+		string[] seen = play.run ("wait 7\ntap pball\nwait 25\n", "--seed", "17", "--prefs", play.prefs ("poketballs=1"));
+		Assert.Contains ("world: pball(Clone)", seen[1]);
+		Assert.Contains ("text_pokeball \"x 1\"", seen[1]);
+		Assert.Contains ("text_pokeball \"x 2\"", seen[2]);
+		Assert.DoesNotContain ("world: pball(Clone)", seen[2]);
+		Assert.Contains ("world: pball(Clone)", seen[3]);
+	}
+
+	[Fact]
 	public void balls_and_the_collection_survive_a_restart ()
 	{
 		string prefs = play.prefs ();
