@@ -29,7 +29,7 @@ public class jobs
 	[Fact]
 	public void turning_the_phone_aims_the_ball_and_the_radar_pointer ()
 	{
-		string[] seen = play.run ("press button_start\nturn 0 100\nwait 75\nturn 10 100\nturn 10 110\n", "--seed", "3");
+		string[] seen = play.run (play.owl_ahead + "turn 10 100\nturn 10 110\n", "--seed", "3");
 		Assert.Contains ("world: Owl(Clone) pitch 0, yaw 100", seen[3]);
 		Assert.Contains ("Camera pitch 10, yaw 100", seen[4]);
 		Assert.Contains ("button_ball_active", seen[4]);
@@ -64,7 +64,7 @@ public class jobs
 	public void a_catch_with_a_gyroscope_shows_the_bird_that_appeared_and_saves_the_spent_ball ()
 	{
 		string prefs = play.prefs ();
-		string[] seen = play.run ("press button_start\nturn 0 100\nwait 75\nturn 10 100\npress button_ball_active\nwait 5.2\npress button_ok\n", "--seed", "3", "--prefs", prefs);
+		string[] seen = play.run (play.owl_ahead + "turn 10 100\npress button_ball_active\nwait 5.2\npress button_ok\n", "--seed", "3", "--prefs", prefs);
 		Assert.Contains ("world: Owl(Clone)", seen[3]);
 		Assert.Contains ("image_cat sprite cat04\n  text_cat_name \"Owl\"", seen[6]);
 		Assert.Contains ("text_pokeball \"x 2\"", seen[6]);

@@ -31,6 +31,12 @@ static class play
 		return Regex.Split (output.ToString (), "^> ", RegexOptions.Multiline);
 	}
 
+	/// <summary>
+	/// With --seed 3 and a gyroscope: the intro closed, the phone held at yaw 100, and the Owl that
+	/// appears at 72 s in front of it (commands 1 to 3).
+	/// </summary>
+	public const string owl_ahead = "press button_start\nturn 0 100\nwait 75\n";
+
 	public static string repeat (string commands, int times)
 	{
 		return string.Concat (System.Linq.Enumerable.Repeat (commands, times));

@@ -9,7 +9,7 @@ public class rules
 	[Fact]
 	public void the_aim_window_is_8_degrees_either_side_and_3_to_25_degrees_below ()
 	{
-		string[] seen = play.run ("press button_start\nturn 0 100\nwait 75\nturn 3.5 107.5\nturn 24.5 92.5\nturn 2.5 100\nturn 25.5 100\nturn 10 108.5\nturn 10 91.5\n", "--seed", "3");
+		string[] seen = play.run (play.owl_ahead + "turn 3.5 107.5\nturn 24.5 92.5\nturn 2.5 100\nturn 25.5 100\nturn 10 108.5\nturn 10 91.5\n", "--seed", "3");
 		Assert.Contains ("world: Owl(Clone) pitch 0, yaw 100", seen[3]);
 		Assert.Contains ("button_ball_active", seen[4]);
 		Assert.Contains ("button_ball_active", seen[5]);
@@ -22,7 +22,7 @@ public class rules
 	[Fact]
 	public void leaving_the_aim_window_cancels_the_throw ()
 	{
-		string[] seen = play.run ("press button_start\nturn 0 100\nwait 75\nturn 10 100\npress button_ball_active\nwait 2\nturn 10 120\nwait 4\nturn 10 100\n", "--seed", "3");
+		string[] seen = play.run (play.owl_ahead + "turn 10 100\npress button_ball_active\nwait 2\nturn 10 120\nwait 4\nturn 10 100\n", "--seed", "3");
 		Assert.Contains ("  ray_effect", seen[6]);
 		Assert.DoesNotContain ("panel_cat_description", seen[8]);
 		Assert.Contains ("world: Owl(Clone)", seen[8]);
