@@ -22,7 +22,7 @@ public class scene
 	/// <summary>
 	/// The bird prefabs, cats[0..11], in the card's order.
 	/// </summary>
-	static readonly string[] birds = { "Bullfinch", "Eagle", "Starlings", "Owl", "Parrot", "Seagull", "Sparrow", "Woodpecker", "Stork", "Pigeon", "Hairballs", "Penguin" };
+	static readonly string[] birds = { "Bullfinch", "Eagle", "Starlings", "Owl", "Parrot", "Seagull", "Sparrow", "Woodpecker", "Stork", "Pigeon", "Crow", "Penguin" };
 
 	public scene ()
 	{

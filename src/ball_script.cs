@@ -558,7 +558,7 @@ public class ball_script : MonoBehaviour
 			if (cat_nomber == 11f) 
 			{
 				image_cat.GetComponent<Image>().sprite = cat11;
-				text_cat_name.text = "Hairballs";
+				text_cat_name.text = "Crow";
 				text_cat_description.text = "Endowed with great intelligence and cunning. The air is able to perform aerobatics. Sometimes crows specifically tease dogs and cats (assembled group, pecking the animal by the tail at a time). They like to ride on the slopes of roofs, domes of churches, like a roller coaster.";
 				if (giroscope.ratio_phone) 
 				{

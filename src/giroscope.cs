@@ -513,7 +513,7 @@ public class giroscope : MonoBehaviour
                             img_cat_description.GetComponent<RectTransform> ().anchoredPosition = new Vector2 (0, -230);
                             text_description.fontSize = 28;
                         }
-                        text_name.text= "Hairballs";
+                        text_name.text= "Crow";
                         text_description.text="Endowed with great intelligence and cunning. The air is able to perform aerobatics. Sometimes crows specifically tease dogs and cats (assembled group, pecking the animal by the tail at a time). They like to ride on the slopes of roofs, domes of churches, like a roller coaster.";
                     }
                     if (cat_collection == 12) {

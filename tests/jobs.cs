@@ -88,7 +88,7 @@ public class jobs
 	[Fact]
 	public void the_menu_shows_the_collection_and_each_found_bird ()
 	{
-		string[] seen = play.run ("press button_menu\nwait 10\npress button_cat3_ph\npress button_description_close\npress button_back\n", "--prefs", play.prefs ("cat_save_03=1"));
+		string[] seen = play.run ("press button_menu\nwait 10\npress button_cat3_ph\npress button_description_close\npress button_cat11_ph\npress button_back\n", "--prefs", play.prefs ("cat_save_03=1", "cat_save_11=1"));
 		Assert.Contains ("panel_center_iphone\n    no_cat1_ph\n    no_cat2_ph\n    button_cat3_ph\n    no_cat4_ph", seen[1]);
 		Assert.Contains ("text_coins \"x 3\"", seen[1]);
 		Assert.DoesNotContain ("  button_menu\n", seen[1]);
@@ -97,8 +97,9 @@ public class jobs
 		Assert.DoesNotContain ("panel_center_iphone", seen[3]);
 		Assert.Contains ("button_cat3_ph", seen[4]);
 		Assert.DoesNotContain ("panel_description", seen[4]);
-		Assert.DoesNotContain ("panel_menu_collection", seen[5]);
-		Assert.Contains ("  button_menu\n", seen[5]);
+		Assert.Contains ("img_cat_description sprite cat11\n    text_name \"Crow\"", seen[5]);
+		Assert.DoesNotContain ("panel_menu_collection", seen[6]);
+		Assert.Contains ("  button_menu\n", seen[6]);
 	}
 
 	[Fact]
