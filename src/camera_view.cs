@@ -2,10 +2,12 @@ using UnityEngine;
 
 public class camera_view : MonoBehaviour 
 {
+	WebCamTexture backCam;
+
 	void Start()
 	{
 		// This shows the default device camera as the background on this object's material.
-		WebCamTexture backCam = new WebCamTexture();
+		backCam = new WebCamTexture();
 		var rend = GetComponent<Renderer>();
 		rend.material.mainTexture = backCam;
 		backCam.Play();
@@ -22,5 +24,11 @@ public class camera_view : MonoBehaviour
 		{
 			transform.localScale = new Vector3 (1.1f, 0.68f, 0.85f);
 		}
+	}
+
+	void OnDestroy ()
+	{
+		// The device camera is released when the background goes.
+		backCam.Stop();
 	}
 }

@@ -76,6 +76,11 @@ namespace UnityEngine
 		{
 			isPlaying = true;
 		}
+
+		public void Stop ()
+		{
+			isPlaying = false;
+		}
 	}
 
 	public class Material

@@ -258,7 +258,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: each script not yet started gets Start, then each running script gets Update,
-		/// then due Invokes fire, then destroyed objects go.
+		/// then due Invokes fire, then destroyed objects go, started scripts getting OnDestroy.
 		/// </summary>
 		public static void Frame (float seconds)
 		{
@@ -296,6 +296,13 @@ namespace UnityEngine
 			}
 			foreach (GameObject obj in objects.FindAll (gone))
 			{
+				foreach (MonoBehaviour script in obj.GetComponents<MonoBehaviour> ())
+				{
+					if (started.Contains (script))
+					{
+						call (script, "OnDestroy");
+					}
+				}
 				obj.destroyed = true;
 				obj.transform.parent = null;
 			}
