@@ -56,12 +56,12 @@ public class host
 		game.run (1);
 		game.show ();
 		string line;
-		while ((line = Console.ReadLine ()) != null)
+		while ((line = Console.ReadLine ()?.Trim ()) != null)
 		{
-			if (line.Trim () != "")
+			if (line != "")
 			{
-				Console.WriteLine ("> " + line.Trim ());
-				game.command (line.Trim ());
+				Console.WriteLine ("> " + line);
+				game.command (line);
 			}
 		}
 	}
