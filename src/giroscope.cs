@@ -224,7 +224,7 @@ public class giroscope : MonoBehaviour
             // time_wave above 0, so the later checks fail and only one ping fires per frame. This
             // check fires only when 20 or more seconds remain.
             if (time_wave <= 0 & timein >= 20) {
-                GameObject radar = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270f, 0, 0)) as GameObject;
+                GameObject radar = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270f, 0, 0));
                 radar.transform.parent = radar_line.transform;
                 radar.transform.localPosition = new Vector3(0, 0.6f, 0);
                 // With one ball or fewer, the range 2..8 makes the ball trigger (7) a 1 in 7
@@ -247,7 +247,7 @@ public class giroscope : MonoBehaviour
             // timein already fired and raised time_wave above. The time_wave <= 19 check always
             // holds when time_wave <= 0.
             if (time_wave <= 0 & timein >= 11 & time_wave <= 19) {
-                GameObject radar = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270f, 0, 0)) as GameObject;
+                GameObject radar = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270f, 0, 0));
                 radar.transform.parent = radar_line.transform;
                 radar.transform.localPosition = new Vector3(0, 0.6f, 0);
                 // Chance of rolling 7 is 1 in 10 with few balls and 1 in 18 otherwise.
@@ -270,7 +270,7 @@ public class giroscope : MonoBehaviour
 
             // Near tier, for 1 to 11 seconds left. Pings come every second here.
             if (time_wave <= 0 & timein >= 1 & time_wave <= 10) {
-                GameObject radar = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270f, 0, 0)) as GameObject;
+                GameObject radar = Instantiate (radar_effect, new Vector3 (0, 0, 0), Quaternion.Euler (270f, 0, 0));
                 radar.transform.parent = radar_line.transform;
                 radar.transform.localPosition = new Vector3(0, 0.6f, 0);
                 // Chance of rolling 7 is 1 in 16 with few balls and 1 in 25 otherwise.
