@@ -180,15 +180,14 @@ public class ball_script : MonoBehaviour
 					return;
 				}
 
-				Quaternion RotationB = currect_cat.transform.rotation;
-				Vector3 eulerAngles = RotationB.eulerAngles;
-				float mydebugx = eulerAngles.x;
-				float mydebug = eulerAngles.y;
+				Vector3 eulerAngles = currect_cat.transform.rotation.eulerAngles;
+				float cat_pitch = eulerAngles.x;
+				float cat_yaw = eulerAngles.y;
 				// The aim window is yaw within ±8° of the cat, and pitch from 3° to 25° above the
 				// cat's. A cat at yaw 100 and pitch 10 needs rotY 92..108 and rotX 13..35. Unity
 				// reports these angles in 0..360, so a cat pitch reading 300 or more never passes
 				// the ≤ 60 test.
-				if (giroscope.rotY <= mydebug + 8 & giroscope.rotY >= mydebug - 8 & giroscope.rotX <= mydebugx + 25 & giroscope.rotX >= mydebugx + 3 & mydebugx <= 60) 
+				if (giroscope.rotY <= cat_yaw + 8 & giroscope.rotY >= cat_yaw - 8 & giroscope.rotX <= cat_pitch + 25 & giroscope.rotX >= cat_pitch + 3 & cat_pitch <= 60) 
 				{
 					see_on_cat = true;
 				} 
@@ -200,7 +199,7 @@ public class ball_script : MonoBehaviour
 				targetpoint_on_radar.SetActive (true);
 				// The radar pointer turns by the negative yaw gap. With rotY 110 and a cat at 100,
 				// it turns -10°.
-				targetpoint_on_radar.transform.localRotation= Quaternion.Euler (90 ,(giroscope.rotY-mydebug)*-1, 0); 
+				targetpoint_on_radar.transform.localRotation= Quaternion.Euler (90 ,(giroscope.rotY-cat_yaw)*-1, 0); 
 			}
 			else 
 			{

@@ -17,14 +17,13 @@ public class cat_script : MonoBehaviour
 
 	void Update () 
 	{
-		Quaternion RotationB = gameObject.transform.rotation;
-		Vector3 eulerAngles = RotationB.eulerAngles;
-		float mydebug = eulerAngles.x;
-		float mydebugz = eulerAngles.y;
+		Vector3 eulerAngles = gameObject.transform.rotation.eulerAngles;
+		float pitch = eulerAngles.x;
+		float yaw = eulerAngles.y;
 
 		if (mydeath) 
 		{
-			Instantiate (explosion, new Vector3 (0f, 1, -10f), Quaternion.Euler (mydebug, mydebugz, 0));
+			Instantiate (explosion, new Vector3 (0f, 1, -10f), Quaternion.Euler (pitch, yaw, 0));
 			Destroy (gameObject);
 		}
 	}
